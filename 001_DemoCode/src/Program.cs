@@ -33,7 +33,7 @@ namespace DemoCode
             string result = "";
             try
             {
-                NorvotorCommon.Call thisCall = new NorvotorCommon.Call(URL);
+                PostitCommon.Call thisCall = new PostitCommon.Call(URL);
                 result = thisCall.Execute(BearerToken, _httpClient, SubscriptionKey);
             }
             catch { }
@@ -45,7 +45,7 @@ namespace DemoCode
         {
             // Must run before any request so that logged errors go to the same log file as the
             // call info.
-            NorvotorCommon.Log.LogFile = NorvotorCore.CallInfo.LogFile;
+            PostitCommon.Log.LogFile = NorvotorCore.CallInfo.LogFile;
 
             String URL = "https://apim.example/ssli01/Attendance/v3/AttendanceLookups";
             String Result = DoCall(URL, Program.callInfo.bearerToken.Token, httpClient, Program.callInfo.arq.OCP_APIM_Key);
@@ -66,7 +66,7 @@ namespace DemoCode
             }
             catch
             {
-                NorvotorCommon.Log.Write("Error: " + Result);
+                PostitCommon.Log.Write("Error: " + Result);
             }
 
             // The raw response text is saved even when it failed to deserialize, so the file may
@@ -83,7 +83,7 @@ namespace DemoCode
             }
             catch
             {
-                NorvotorCommon.Log.Write("Error: " + Result);
+                PostitCommon.Log.Write("Error: " + Result);
             }
 
 
@@ -100,7 +100,7 @@ namespace DemoCode
             }
             catch (Exception ex)
             {
-                NorvotorCommon.Log.Write("Error: " + Result);
+                PostitCommon.Log.Write("Error: " + Result);
             }
 
             URL = "https://apim.example/ssli01/Attendance/V3/AttendanceRecords?$filter=AttendableEventStart eq 2014-02-13T13:00:00Z";
@@ -112,7 +112,7 @@ namespace DemoCode
             }
             catch (Exception ex)
             {
-                NorvotorCommon.Log.Write("Error: " + Result);
+                PostitCommon.Log.Write("Error: " + Result);
             }
 
             // If no SchoolNCYear definition was found, PGID is still Guid.Empty and the filter is
@@ -126,7 +126,7 @@ namespace DemoCode
             }
             catch (Exception ex)
             {
-                NorvotorCommon.Log.Write("Error: " + Result);
+                PostitCommon.Log.Write("Error: " + Result);
             }
 
         }
