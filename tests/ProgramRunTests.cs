@@ -143,7 +143,36 @@ namespace Tests
                     string[] words = line.Split(' ');
                     Assert.Equal(words[1], words[3]);
                 }
+                Assert.Contains(run.Log, line => line.EndsWith("Present is true"));
+                Assert.Contains(run.Log, line => line.EndsWith("Present is false"));
                 Assert.Contains("Test Ends", run.Log);
+            }
+        }
+
+        [Fact]
+        public void V2TestStopsWithItsOwnMessageWhenTheClassHasNoLearners()
+        {
+            JObject data = JObject.Parse(File.ReadAllText(SampleData));
+            foreach (JToken learner in data["Learners"])
+            {
+                learner["CurrentPrimaryClass"] = null;
+            }
+            string dataFile = Path.GetTempFileName();
+            File.WriteAllText(dataFile, data.ToString());
+            try
+            {
+                using (Run run = new Run().StartGateway(dataFile))
+                {
+                    (int exitCode, string output) = run.Program("AttendanceTestV2.dll");
+
+                    Assert.NotEqual(0, exitCode);
+                    Assert.Contains("No learners returned - not worth continuing", output);
+                    Assert.DoesNotContain("NullReferenceException", output);
+                }
+            }
+            finally
+            {
+                File.Delete(dataFile);
             }
         }
 

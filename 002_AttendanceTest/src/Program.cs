@@ -154,15 +154,14 @@ namespace AttendanceTest
             {
                 ODataResponse<LearnerIdentifier> learners = JsonConvert.DeserializeObject<ODataResponse<LearnerIdentifier>>(response);
                 AnnounceCallEnd("Get Learners in " + LookingForThisPrimaryClass, learners.Value.Count);
-                // An empty list leaves oneOfLearners null, so the log line below throws.
                 if (learners.Value.Count > 0)
                 {
                     oneOfLearners = learners.Value[0];
-                    if (oneOfLearners == null)
-                    {
-                        Log.WriteShort(" Learner: None returned");
-                        throw new Exception("No learners returned - not worth continuing");
-                    }
+                }
+                if (oneOfLearners == null)
+                {
+                    Log.WriteShort(" Learner: None returned");
+                    throw new Exception("No learners returned - not worth continuing");
                 }
                 Log.WriteShort(" Learner: " + oneOfLearners.ToString());
             }

@@ -244,9 +244,7 @@ namespace AttendanceTest
             foreach (AttendanceRecord attToInsert in attinsert)
             {
                 string expectedCode = attToInsert.AttendanceCode.ExternalID.ToString();
-                // Concatenating the record calls object.ToString, so the log shows the type name,
-                // not the Present value.
-                AnnounceCallStart("Post Attendance Record: Present is " + attToInsert, "https://sepr00apm01.azure-api.net/sspr01//Attendance/v3/AttendanceRecords");
+                AnnounceCallStart("Post Attendance Record: Present is " + attToInsert.Present, "https://sepr00apm01.azure-api.net/sspr01//Attendance/v3/AttendanceRecords");
                 Call tc = new Call("https://sepr00apm01.azure-api.net/sspr01//Attendance/V3/AttendanceRecords");
                 response = tc.Post(callInfo.bearerToken.Token, httpClient, callInfo.arq.OCP_APIM_Key, attToInsert.SingleSaveFormat());
                 // The POST response is parsed as a record. Its ExternalID is then used to read the
@@ -257,7 +255,7 @@ namespace AttendanceTest
 
                     string idToGet = "https://sepr00apm01.azure-api.net/sspr01/Attendance/v3/AttendanceRecords(" + attMark.ExternalID.ToString() + ")";
                     Call tg = new Call(idToGet);
-                    AnnounceCallStart("Get Attendance Record: Present is " + attToInsert, idToGet);
+                    AnnounceCallStart("Get Attendance Record: Present is " + attToInsert.Present, idToGet);
                     response = tg.Execute(callInfo.bearerToken.Token, httpClient, callInfo.arq.OCP_APIM_Key);
                     // Compares the code the service stored with the one sent. A mismatch is only
                     // logged; it is not treated as a failure.
