@@ -50,51 +50,45 @@ namespace Gateway
 
         public IEnumerable<JObject> Marks(bool v2)
         {
-            return Items("Marks").Select(mark => v2 ? V2(mark) : V3(mark));
+            return Items("Marks").Select(mark => Shape(v2, mark));
         }
 
         public JObject Mark(bool v2, Guid id)
         {
             JObject mark = Find("Marks", id);
-            return mark == null ? null : v2 ? V2(mark) : V3(mark);
+            return mark == null ? null : Shape(v2, mark);
         }
 
-        JObject V3(JObject mark)
+        /// <summary>
+        /// A stored mark as the V2 or the V3 API gives it.
+        /// </summary>
+        JObject Shape(bool v2, JObject mark)
         {
             JObject session = Find("Sessions", (Guid)mark["Session"]);
-            return new JObject
+            JObject shaped = new JObject
             {
                 ["ExternalID"] = mark["ExternalID"],
                 ["Present"] = mark["Present"],
                 ["Absent"] = mark["Absent"],
-                ["RecordedBy"] = mark["RecordedBy"],
+                ["RecordedBy"] = v2 ? mark["RecordedBy"]["ExternalID"] : mark["RecordedBy"],
                 ["RecordedOn"] = mark["RecordedOn"],
                 ["ChangeProcessName"] = mark["ChangeProcessName"],
                 ["AttendableEventStart"] = session["StartDateTime"],
-                ["Attendee"] = Learner(Find("Learners", (Guid)mark["Learner"])),
-                ["Event"] = session,
-                ["AttendanceCode"] = Find("Lookups", (Guid)mark["Code"]),
-                ["Qualifier"] = mark["Qualifier"]
+                ["Event"] = session
             };
-        }
-
-        JObject V2(JObject mark)
-        {
-            JObject session = Find("Sessions", (Guid)mark["Session"]);
-            return new JObject
+            if (v2)
             {
-                ["ExternalID"] = mark["ExternalID"],
-                ["Present"] = mark["Present"],
-                ["Absent"] = mark["Absent"],
-                ["RecordedBy"] = (string)mark["RecordedBy"]["ExternalID"],
-                ["RecordedOn"] = mark["RecordedOn"],
-                ["ChangeProcessName"] = mark["ChangeProcessName"],
-                ["AttendableEventStart"] = session["StartDateTime"],
-                ["Learner"] = mark["Learner"],
-                ["Event"] = session,
-                ["SchoolAttendanceCode"] = mark["Code"],
-                ["Comment"] = mark["Qualifier"]["Comments"]
-            };
+                shaped["Learner"] = mark["Learner"];
+                shaped["SchoolAttendanceCode"] = mark["Code"];
+                shaped["Comment"] = mark["Qualifier"]["Comments"];
+            }
+            else
+            {
+                shaped["Attendee"] = Learner(Find("Learners", (Guid)mark["Learner"]));
+                shaped["AttendanceCode"] = Find("Lookups", (Guid)mark["Code"]);
+                shaped["Qualifier"] = mark["Qualifier"];
+            }
+            return shaped;
         }
 
         /// <summary>
@@ -129,7 +123,7 @@ namespace Gateway
             mark["RecordedOn"] = DateTime.UtcNow;
             mark["Qualifier"]["MinutesLate"] = (int?)qualifier["MinutesLate"];
             mark["Qualifier"]["Comments"] = (string)qualifier["Comment"];
-            return v2 ? V2(mark) : V3(mark);
+            return Shape(v2, mark);
         }
 
         /// <summary>
