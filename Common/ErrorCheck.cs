@@ -17,17 +17,15 @@ namespace PostitCommon
                 Log.WriteShort("Error: empty response");
                 return false;
             }
-            JToken json;
+            JToken json = null;
             try
             {
                 json = JToken.Parse(response);
             }
             catch (JsonReaderException)
             {
-                Log.WriteShort("Error: " + response);
-                return false;
             }
-            if (json is JObject body && (body["error"] != null || body["statusCode"] != null))
+            if (json == null || json is JObject body && (body["error"] != null || body["statusCode"] != null))
             {
                 Log.WriteShort("Error: " + response);
                 return false;

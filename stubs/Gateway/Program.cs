@@ -83,27 +83,23 @@ namespace Gateway
             // The first segment is the gateway's prefix for an API, such as sspr01.
             string route = string.Join("/", segments.Skip(1));
             Match records = Regex.Match(route, @"^(Attendance/V3|V2/Attendance)/AttendanceRecords(\(([0-9a-f-]{36})\))?$", RegexOptions.IgnoreCase);
-            if (records.Success)
+            bool v2 = records.Groups[1].Value.StartsWith("V2", StringComparison.OrdinalIgnoreCase);
+            if (method == "POST" && records.Success && !records.Groups[2].Success)
             {
-                bool v2 = records.Groups[1].Value.StartsWith("V2", StringComparison.OrdinalIgnoreCase);
-                if (method == "POST" && !records.Groups[2].Success)
-                {
-                    return (201, store.Post(v2, JObject.Parse(body), Recorder(client)));
-                }
-                if (method != "GET")
-                {
-                    return Error(405, "MethodNotAllowed", method + " is not allowed on " + path);
-                }
-                if (!records.Groups[2].Success)
-                {
-                    return List(store.Marks(v2), filter);
-                }
-                JObject mark = store.Mark(v2, Guid.Parse(records.Groups[3].Value));
-                return mark != null ? (200, mark) : Error(404, "NotFound", "No attendance record " + records.Groups[3].Value);
+                return (201, store.Post(v2, JObject.Parse(body), Recorder(client)));
             }
             if (method != "GET")
             {
                 return Error(405, "MethodNotAllowed", method + " is not allowed on " + path);
+            }
+            if (records.Success && !records.Groups[2].Success)
+            {
+                return List(store.Marks(v2), filter);
+            }
+            if (records.Success)
+            {
+                JObject mark = store.Mark(v2, Guid.Parse(records.Groups[3].Value));
+                return mark != null ? (200, mark) : Error(404, "NotFound", "No attendance record " + records.Groups[3].Value);
             }
             Match learners = Regex.Match(route, @"^Learner/V3/LearnerGroups\(ExternalID=([0-9a-f-]{36}),GroupType=[\w.]*'(\w+)'\)/LearnerIdentifiers$", RegexOptions.IgnoreCase);
             if (learners.Success)
