@@ -1,4 +1,6 @@
+extern alias V3;
 using System;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SIMS8V3Models;
 using SIMS8V3Models.Models;
@@ -42,6 +44,34 @@ namespace Tests
             Assert.Equal(mark.Event.ExternalID, (Guid)body["AttendableEvent"]);
             Assert.Equal(mark.AttendanceCode.ExternalID, (Guid)body["SchoolAttendanceCode"]);
             Assert.Equal(mark.Attendee.ExternalID, (Guid)body["Learner"]);
+        }
+
+        [Fact]
+        public void V3TestBatchFormatsAreJsonWithTheIds()
+        {
+            V3::AttendanceTest.AttendanceStatutorySessions session = new V3::AttendanceTest.AttendanceStatutorySessions { ExternalID = Guid.NewGuid() };
+            V3::AttendanceTest.Attendance_Code code = new V3::AttendanceTest.Attendance_Code { ExternalID = Guid.NewGuid() };
+            V3::AttendanceTest.LearnerIdentifier learner = new V3::AttendanceTest.LearnerIdentifier { ExternalID = Guid.NewGuid() };
+
+            JObject body = JObject.Parse(new V3::AttendanceTest.AttendanceRecord(Guid.Empty, "true", "false", null, null, "Test", null, learner, session, code).BatchFormat());
+            Assert.Equal(session.ExternalID, (Guid)body["AttendableEvent"]);
+            Assert.Equal(code.ExternalID, (Guid)body["SchoolAttendanceCode"]);
+
+            Guid id = Guid.NewGuid();
+            body = JObject.Parse(new V3::AttendanceTest.AttendanceRecordV2(id, "true", "false", null, null, "Test", DateTime.Now, learner.ExternalID, session, code.ExternalID).BatchFormat());
+            Assert.Equal(id, (Guid)body["ExternalID"]);
+            Assert.Equal(session.ExternalID, (Guid)body["AttendableEvent"]);
+        }
+
+        [Fact]
+        public void ModelsReadTheLeavingDateAndEachFollowUp()
+        {
+            TLearnerEnrolment enrolment = JsonConvert.DeserializeObject<TLearnerEnrolment>("{\"DateOfLeaving\":\"2020-07-22T00:00:00\"}");
+            Assert.Equal(new DateTime(2020, 7, 22), enrolment.DateOfLeaving);
+
+            TLearnerBehaviourEvent behaviour = JsonConvert.DeserializeObject<TLearnerBehaviourEvent>("{\"BehaviourEventFollowUp\":[{\"DueDate\":\"2020-06-03T00:00:00\",\"Notes\":\"Call home\"}]}");
+            Assert.Equal(new DateTime(2020, 6, 3), behaviour.BehaviourEventFollowUp[0].DueDate);
+            Assert.Equal("Call home", behaviour.BehaviourEventFollowUp[0].Notes);
         }
 
         [Fact]

@@ -175,9 +175,8 @@ namespace SIMS8V3Models
       public string Comments;
 
       /// <summary>
-      /// Writes the closing "Qualifier" member with no trailing comma. Comments is written as-is
-      /// between quotes; a null Comments gives "Comment":"" because string concatenation treats
-      /// null as empty.
+      /// Writes the closing "Qualifier" member with no trailing comma. Comments is written as a
+      /// JSON string, escaped; a null Comments gives "Comment":"".
       /// </summary>
       public override string ToString()
       {
@@ -188,12 +187,12 @@ namespace SIMS8V3Models
          // comma, so the object stays valid JSON either way.
          if (  (this.MinutesLate != null) && (MinutesLate != 0))
          {
-            insert.AppendLine("    \"Comment\":\"" + this.Comments + "\",");
+            insert.AppendLine("    \"Comment\":" + JsonConvert.ToString(this.Comments) + ",");
             insert.AppendLine("    \"MinutesLate\":" + this.MinutesLate.ToString());
          }
          else
          {
-            insert.AppendLine("    \"Comment\":\"" + Comments + "\"");
+            insert.AppendLine("    \"Comment\":" + JsonConvert.ToString(Comments));
             
          }
 
@@ -548,7 +547,7 @@ namespace SIMS8V3Models
       public double? Points;
       public TLearnerRoleRef Role;
       public TLearnerRef Learner;
-      public List<TLearnerBehaviourEvent> BehaviourEventFollowUp;
+      public List<TBehaviourEventFollowUp> BehaviourEventFollowUp;
    }
 
    public class TBehaviourEventFollowUp
@@ -897,7 +896,7 @@ namespace SIMS8V3Models
    {
       public Guid ExternalID;
       public DateTime? DateOfAdmission;
-      public DateTime? DateOfLeaviing;
+      public DateTime? DateOfLeaving;
       public DateTime? DestinationStartDate;
       public string Destination;
       public TReasonForLeavingRef ReasonForLeaving;

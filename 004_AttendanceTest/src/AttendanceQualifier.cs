@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using Newtonsoft.Json;
 
 namespace AttendanceTest
 {
@@ -14,14 +15,14 @@ namespace AttendanceTest
         public string MinutesLate;
         public string Comments;
         /// <summary>
-        /// Comments is inserted unescaped, so a quote or backslash in it yields invalid JSON. No
-        /// trailing comma, so this is the last member.
+        /// Comments is written as a JSON string, escaped. No trailing comma, so this is the last
+        /// member.
         /// </summary>
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder();
             sb.AppendLine("  \"Qualifier\": {");
-            sb.AppendLine("    \"Comment\":\"" + Comments + "\",");
+            sb.AppendLine("    \"Comment\":" + JsonConvert.ToString(Comments) + ",");
             sb.AppendLine("    \"MinutesLate\":" + MinutesLate);
             sb.AppendLine("  }");
             return sb.ToString();

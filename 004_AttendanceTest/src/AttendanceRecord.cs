@@ -81,11 +81,11 @@ namespace AttendanceTest
         {
             StringBuilder sb = new StringBuilder();
             sb.AppendLine("{");
-            sb.AppendLine("@odata.type\":\"#AttendanceService.Models.OData.AttendanceRecord\",");
+            sb.AppendLine("\"@odata.type\":\"#AttendanceService.Models.OData.AttendanceRecord\",");
             sb.AppendLine("\"Present\":" + Present + ",");
             sb.AppendLine("\"Absent\":" + Absent + ",");
-            sb.AppendLine("\"AttendableEvent\":\"" + Event.ToString() + "\",");
-            sb.AppendLine("\"SchoolAttendanceCode\":\"" + AttendanceCode.ToString() + "\",");
+            sb.AppendLine("\"AttendableEvent\":\"" + Event.ExternalID.ToString() + "\",");
+            sb.AppendLine("\"SchoolAttendanceCode\":\"" + AttendanceCode.ExternalID.ToString() + "\",");
             sb.AppendLine("\"Learner\":\"" + Attendee.ExternalID.ToString() + "\",");
             sb.AppendLine("\"Comment\":\"Added for testing batch\",");
             sb.AppendLine("\"MinutesLate\":null");

@@ -72,11 +72,11 @@ namespace AttendanceTest
         {
             StringBuilder sb = new StringBuilder();
             sb.AppendLine("{");
-            sb.AppendLine("@odata.type\":\"#AttendanceService.Models.OData.AttendanceRecord\",");
-            sb.AppendLine("\"ExternalID\":" + ExternalID.ToString() + ",");
+            sb.AppendLine("\"@odata.type\":\"#AttendanceService.Models.OData.AttendanceRecord\",");
+            sb.AppendLine("\"ExternalID\":\"" + ExternalID.ToString() + "\",");
             sb.AppendLine("\"Present\":" + Present + ",");
             sb.AppendLine("\"Absent\":" + Absent + ",");
-            sb.AppendLine("\"AttendableEvent\":\"" + Event.ToString() + "\",");
+            sb.AppendLine("\"AttendableEvent\":\"" + Event.ExternalID.ToString() + "\",");
             sb.AppendLine("\"SchoolAttendanceCode\":\"" + SchoolAttendanceCode.ToString() + "\",");
             sb.AppendLine("\"Learner\":\"" + Learner.ToString() + "\",");
             sb.AppendLine("\"Comment\":\"Added for testing batch\",");
