@@ -149,13 +149,16 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void V2TestStopsWithItsOwnMessageWhenTheClassHasNoLearners()
+        [Theory]
+        [InlineData("AttendanceTestV2.dll", "Learners", "CurrentPrimaryClass", null, "No learners returned - not worth continuing")]
+        [InlineData("AttendanceTestV3.dll", "Sessions", "StartDateTime", "2019-06-03T09:00:00Z", "No session or attendance code to mark - not worth continuing")]
+        public void TestStopsWithItsOwnMessageWhenAStepReturnsNothing(string dll, string list, string member, string value, string message)
         {
+            // Takes every learner out of the class, or every session out of the test week.
             JObject data = JObject.Parse(File.ReadAllText(SampleData));
-            foreach (JToken learner in data["Learners"])
+            foreach (JToken item in data[list])
             {
-                learner["CurrentPrimaryClass"] = null;
+                item[member] = value;
             }
             string dataFile = Path.GetTempFileName();
             File.WriteAllText(dataFile, data.ToString());
@@ -163,10 +166,10 @@ namespace Tests
             {
                 using (Run run = new Run().StartGateway(dataFile))
                 {
-                    (int exitCode, string output) = run.Program("AttendanceTestV2.dll");
+                    (int exitCode, string output) = run.Program(dll);
 
                     Assert.NotEqual(0, exitCode);
-                    Assert.Contains("No learners returned - not worth continuing", output);
+                    Assert.Contains(message, output);
                     Assert.DoesNotContain("NullReferenceException", output);
                 }
             }

@@ -98,7 +98,7 @@ namespace AttendanceTest
         /// <summary>
         /// Runs the reads in a fixed order: first the class, then the pupil, sessions and codes,
         /// then the marks. The posts further down need oneOfLearners, sess, Present and Invalid
-        /// from the earlier steps, and a null in any of them throws.
+        /// from the earlier steps, and the test stops if any of them is missing.
         /// </summary>
         static void DoTest(CallInfo callInfo)
         {
@@ -124,8 +124,6 @@ namespace AttendanceTest
 
             Guid PrimaryClassToUse = Guid.Empty;
 
-            // If the call fails, PrimaryClassToUse stays empty and the pupil query below runs with
-            // an all-zero id.
             if (ErrorCheck.test(response))
             {
                 ODataResponse<LearnerGroup> learnerGroups = JsonConvert.DeserializeObject<ODataResponse<LearnerGroup>>(response);
@@ -138,10 +136,10 @@ namespace AttendanceTest
                         break;
                     }
                 }
-                if (PrimaryClassToUse == Guid.Empty)
-                {
-                    throw new Exception("Couldn't get a Primary Class");
-                }
+            }
+            if (PrimaryClassToUse == Guid.Empty)
+            {
+                throw new Exception("Couldn't get a Primary Class");
             }
 
             // LearnerIdentifiers(ExternalID=65a671cf-952f-491f-b8b4-56b1a094c2e2,GroupType=SIMS.GroupTypeEnum'PrimaryClass')
@@ -158,13 +156,13 @@ namespace AttendanceTest
                 {
                     oneOfLearners = learners.Value[0];
                 }
-                if (oneOfLearners == null)
-                {
-                    Log.WriteShort(" Learner: None returned");
-                    throw new Exception("No learners returned - not worth continuing");
-                }
-                Log.WriteShort(" Learner: " + oneOfLearners.ToString());
             }
+            if (oneOfLearners == null)
+            {
+                Log.WriteShort(" Learner: None returned");
+                throw new Exception("No learners returned - not worth continuing");
+            }
+            Log.WriteShort(" Learner: " + oneOfLearners.ToString());
 
             //we currently need to include an Attendable_Event_Start
             //parameter in the query in order to get the qualifier details.
@@ -234,7 +232,7 @@ namespace AttendanceTest
                         // static.
                         AttCodeLookup.Add(codes.ExternalID, codes.Code);
                         // "/" and "I" are the code values this test matches; if either is missing,
-                        // Present or Invalid stays null and the mark steps throw.
+                        // Present or Invalid stays null and the test stops before the mark steps.
                         if (codes.Code == "/")
                         {
                             Present = codes;
@@ -265,14 +263,16 @@ namespace AttendanceTest
             // https://sepr00apm01.azure-api.net/sspr01/Attendance/v3/AttendanceRecords?$filter=AttendableEventStart gt 2020-06-01T12:00:00Z and AttendableEventStart lt 2020-06-03T12:00:00Z
             AnnounceCallStart("Get the Statutory Attendance Session Marks", @"https://sepr00apm01.azure-api.net/sspr01/Attendance/v3/AttendanceRecords?$filter=AttendableEventStart gt " + start + " and AttendableEventStart lt " + end);
             Call v3AttedanceRecords2 = new Call(@"https://sepr00apm01.azure-api.net/sspr01/Attendance/v3/AttendanceRecords?$filter=AttendableEventStart gt " + start + " and AttendableEventStart lt " + end);
-            // This tests the previous response, not this call; the V3 request goes out only if the
-            // V2 records call succeeded, and its own result is never checked.
+            response = v3AttedanceRecords2.Execute(callInfo.bearerToken.Token, httpClient, callInfo.arq.OCP_APIM_Key);
             if (ErrorCheck.test(response))
             {
-                response = v3AttedanceRecords2.Execute(callInfo.bearerToken.Token, httpClient, callInfo.arq.OCP_APIM_Key);
                 ODataResponse<AttendanceRecord> attendances3 = JsonConvert.DeserializeObject<ODataResponse<AttendanceRecord>>(response);
                 AnnounceCallEnd("Get the Statutory Attendance Session Marks", attendances3.Value.Count);
                 Dump.File(response, System.IO.Path.Combine(CallInfo.Folder, "AttendanceRecordsV3.json"), "Save attendance records");
+            }
+            if (sess == null || Present == null || Invalid == null)
+            {
+                throw new Exception("No session or attendance code to mark - not worth continuing");
             }
             List<AttendanceRecordV2> SingleMark = new List<AttendanceRecordV2>();
 
@@ -357,8 +357,8 @@ namespace AttendanceTest
         }
 
         /// <summary>
-        /// Counts the V2 records in the range that carry the given code. The response is not
-        /// error-checked, so a failed call can make Value null and throw.
+        /// Counts the V2 records in the range that carry the given code. A failed call is logged
+        /// and not counted.
         /// </summary>
         static void CheckMarks(CallInfo callInfo, string Name, string code, string start, string end)
         {
@@ -370,9 +370,12 @@ namespace AttendanceTest
             Call Check = new Call(@"https://pmapis.azure-api.net/sp-api-write-back-pre-prod/V2/Attendance/AttendanceRecords?$filter=AttendableEventStart gt " + start + " and AttendableEventStart lt " + end + " and SchoolAttendanceCode eq " + code);
 
             string response = Check.Execute(callInfo.bearerToken.Token, httpClient, callInfo.arq.OCP_APIM_KeyV2);
-            ODataResponse<AttendanceRecordV2> attendances = JsonConvert.DeserializeObject<ODataResponse<AttendanceRecordV2>>(response);
+            if (ErrorCheck.test(response))
+            {
+                ODataResponse<AttendanceRecordV2> attendances = JsonConvert.DeserializeObject<ODataResponse<AttendanceRecordV2>>(response);
 
-            AnnounceCallEnd(Name, attendances.Value.Count);
+                AnnounceCallEnd(Name, attendances.Value.Count);
+            }
 
         }
         /// <summary>

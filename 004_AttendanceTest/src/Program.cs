@@ -105,8 +105,6 @@ namespace AttendanceTest
 
             Call c = new Call("https://sepr00apm01.azure-api.net/sspr01/Learner/V3/LearnerGroups");
             string response = c.Execute(callInfo.bearerToken.Token, httpClient, callInfo.arq.OCP_APIM_Key);
-            // If the call fails, groupGuid stays empty and the next request is built with an empty
-            // GUID rather than stopping here.
             if (ErrorCheck.test(response))
             {
                 ODataResponse<LearnerGroup> learners = JsonConvert.DeserializeObject<ODataResponse<LearnerGroup>>(response);
@@ -119,11 +117,12 @@ namespace AttendanceTest
                         break;
                     }
                 }
-                // Stops the run when no class matched, since every later step depends on it.
-                if (groupGuid == Guid.Empty)
-                {
-                    throw new Exception("Couldn't get a Primary Class");
-                }
+            }
+            // Stops the run when the call failed or no class matched, since every later step
+            // depends on it.
+            if (groupGuid == Guid.Empty)
+            {
+                throw new Exception("Couldn't get a Primary Class");
             }
 
             AnnounceCallStart("Get Learners in " + groupId, "https://sepr00apm01.azure-api.net/sspr01/Learner/V3/LearnerGroups(ExternalID=" + groupGuid.ToString() + ",GroupType=SIMS.GroupTypeEnum'PrimaryClass')/LearnerIdentifiers");
@@ -142,15 +141,15 @@ namespace AttendanceTest
                 {
                     LearnerChosen = learners2.Value[0];
                 }
-
-                if (LearnerChosen == null)
-                {
-                    Log.WriteShort(" Learner: None returned");
-                    throw new Exception("No learners returned - not worth continuing");
-                }
-
-                Log.WriteShort(" Learner: " + LearnerChosen.ToString());
             }
+
+            if (LearnerChosen == null)
+            {
+                Log.WriteShort(" Learner: None returned");
+                throw new Exception("No learners returned - not worth continuing");
+            }
+
+            Log.WriteShort(" Learner: " + LearnerChosen.ToString());
 
             // Fixed test week in UTC. The values are placed unquoted into OData filters.
             string startDateTime = "2020-06-01T09:00:00Z";
@@ -176,7 +175,7 @@ namespace AttendanceTest
                 Dump.File(response, Path.Combine(CallInfo.Folder, "AttendanceSessionsV3.json"), "Save attendance Sessions V3");
 
                 // Keeps only the first session returned. If none came back, statEvent stays null
-                // and building the records below throws.
+                // and the test stops before building the records below.
                 foreach (AttendanceStatutorySessions stat in sessions.Value)
                 {
                     statEvent = stat;
@@ -203,7 +202,7 @@ namespace AttendanceTest
                         // Dictionary.Add throws if the service returns the same ExternalID twice.
                         AttCodeLookup.Add(ac.ExternalID, ac.Code);
                         // "/" is used as the present code and "I" as the absent code. If either is
-                        // missing, that variable stays null and SingleSaveFormat throws.
+                        // missing, that variable stays null and the test stops before the posts.
                         if (ac.Code == "/")
                         {
                             Present = ac;
@@ -230,6 +229,11 @@ namespace AttendanceTest
 
                 Dump.File(response, Path.Combine(CallInfo.Folder, "AttendanceRecordsV3.json"), "Save attendance records");
 
+            }
+
+            if (statEvent == null || Present == null || Absent == null)
+            {
+                throw new Exception("No session or attendance code to mark - not worth continuing");
             }
 
             // Both marks go on the same pupil and session and differ only in flags and code. The
