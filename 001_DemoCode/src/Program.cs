@@ -29,14 +29,17 @@ namespace DemoCode
         public static string DoCall(string URL, String BearerToken, HttpClient _httpClient, String SubscriptionKey)
         {
             // Stays empty when the call throws, so every later deserialize step receives an empty
-            // string and falls into its own catch, logging "Error: " with nothing after it.
+            // string and falls into its own catch; the exception itself is logged here.
             string result = "";
             try
             {
                 PostitCommon.Call thisCall = new PostitCommon.Call(URL);
                 result = thisCall.Execute(BearerToken, _httpClient, SubscriptionKey);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                PostitCommon.Log.Write("Error: " + ex.Message);
+            }
             return result;
         }
 
