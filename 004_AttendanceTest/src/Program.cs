@@ -254,7 +254,7 @@ namespace AttendanceTest
                 // The POST response is parsed as a record. Its ExternalID is then used to read the
                 // mark back.
                 AttendanceRecord attMark = JsonConvert.DeserializeObject<AttendanceRecord>(response);
-                if (attMark != null)
+                if (ErrorCheck.test(response) && attMark != null)
                 {
 
                     string idToGet = "https://sepr00apm01.azure-api.net/sspr01/Attendance/v3/AttendanceRecords(" + attMark.ExternalID.ToString() + ")";
@@ -264,7 +264,7 @@ namespace AttendanceTest
                     // Compares the code the service stored with the one sent. A mismatch is only
                     // logged; it is not treated as a failure.
                     AttendanceRecord newMark = JsonConvert.DeserializeObject<AttendanceRecord>(response);
-                    if (newMark != null)
+                    if (ErrorCheck.test(response) && newMark != null)
                     {
                         string receivedCode = newMark.AttendanceCode.ExternalID.ToString();
                         Log.WriteShort("Requested: " + expectedCode + " Got: " + receivedCode);
