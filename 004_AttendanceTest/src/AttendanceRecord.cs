@@ -10,19 +10,19 @@ namespace AttendanceTest
     /// Opt-in serialization: only members with JsonProperty are read or written, so RecordedOn is
     /// ignored by Json.NET.
     /// </summary>
-    [JsonObjectAttribute(MemberSerialization.OptIn)]
+    [JsonObject(MemberSerialization.OptIn)]
     public class AttendanceRecord
     {
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public Guid ExternalID;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public string Present;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public string Absent;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public AttendanceRecorder RecordedBy;
 
         /// <summary>
@@ -30,22 +30,22 @@ namespace AttendanceTest
         /// </summary>
         public string RecordedOn;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public string ChangeProcessName;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public string AttendableEventStart;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public LearnerIdentifier Attendee;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public AttendanceStatutorySessions Event;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public Attendance_Code AttendanceCode;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public AttendanceQualifier Qualifier;
 
         /// <summary>

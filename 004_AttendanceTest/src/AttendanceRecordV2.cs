@@ -11,39 +11,39 @@ namespace AttendanceTest
     public class AttendanceRecordV2
     {
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public Guid ExternalID;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public string Present;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public string Absent;
 
         /// <summary>
         /// A plain string here, unlike the nested recorder object in AttendanceRecord.
         /// </summary>
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public string RecordedBy;
 
         public string RecordedOn;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public string ChangeProcessName;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public DateTime AttendableEventStart;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public Guid Learner;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public AttendableEvent Event;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public Guid SchoolAttendanceCode;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public string Comment;
 
         /// <summary>

@@ -8,25 +8,25 @@ namespace AttendanceTest
     /// </summary>
     class AttendanceRecordV2Minimal
     {
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public Guid ExternalID;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public string Present;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public string Absent;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public Guid Learner;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public AttendableEvent Event;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public Guid SchoolAttendanceCode;
 
-        [JsonPropertyAttribute]
+        [JsonProperty]
         public string Comment;
 
     }
