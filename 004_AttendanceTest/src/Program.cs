@@ -98,7 +98,7 @@ namespace AttendanceTest
 
             // Short name of the class to find. The first group with GroupType "PrimaryClass" and
             // this short name is used.
-            string groupId = "ELM";
+            string groupShortName = "ELM";
 
             Guid groupGuid = Guid.Empty;
             AnnounceCallStart("Get LearnerGroups", "https://sepr00apm01.azure-api.net/sspr01/Learner/V3/LearnerGroups");
@@ -107,11 +107,11 @@ namespace AttendanceTest
             string response = c.Execute(callInfo.bearerToken.Token, httpClient, callInfo.arq.OCP_APIM_Key);
             if (ErrorCheck.test(response))
             {
-                ODataResponse<LearnerGroup> learners = JsonConvert.DeserializeObject<ODataResponse<LearnerGroup>>(response);
-                AnnounceCallEnd("Get LearnerGroups", learners.Value.Count);
-                foreach (LearnerGroup l in learners.Value)
+                ODataResponse<LearnerGroup> groups = JsonConvert.DeserializeObject<ODataResponse<LearnerGroup>>(response);
+                AnnounceCallEnd("Get LearnerGroups", groups.Value.Count);
+                foreach (LearnerGroup l in groups.Value)
                 {
-                    if (l.GroupType == "PrimaryClass" && l.ShortName == groupId)
+                    if (l.GroupType == "PrimaryClass" && l.ShortName == groupShortName)
                     {
                         groupGuid = l.ExternalID;
                         break;
@@ -125,7 +125,7 @@ namespace AttendanceTest
                 throw new Exception("Couldn't get a Primary Class");
             }
 
-            AnnounceCallStart("Get Learners in " + groupId, "https://sepr00apm01.azure-api.net/sspr01/Learner/V3/LearnerGroups(ExternalID=" + groupGuid.ToString() + ",GroupType=SIMS.GroupTypeEnum'PrimaryClass')/LearnerIdentifiers");
+            AnnounceCallStart("Get Learners in " + groupShortName, "https://sepr00apm01.azure-api.net/sspr01/Learner/V3/LearnerGroups(ExternalID=" + groupGuid.ToString() + ",GroupType=SIMS.GroupTypeEnum'PrimaryClass')/LearnerIdentifiers");
 
             c = new Call("https://sepr00apm01.azure-api.net/sspr01/Learner/V3/LearnerGroups(ExternalID=" + groupGuid.ToString() + ",GroupType=SIMS.GroupTypeEnum'PrimaryClass')/LearnerIdentifiers");
 
@@ -133,13 +133,13 @@ namespace AttendanceTest
             response = c.Execute(callInfo.bearerToken.Token, httpClient, callInfo.arq.OCP_APIM_Key);
             if (ErrorCheck.test(response))
             {
-                ODataResponse<LearnerIdentifier> learners2 = JsonConvert.DeserializeObject<ODataResponse<LearnerIdentifier>>(response);
-                AnnounceCallEnd("Get Learners in " + groupId, learners2.Value.Count);
+                ODataResponse<LearnerIdentifier> learners = JsonConvert.DeserializeObject<ODataResponse<LearnerIdentifier>>(response);
+                AnnounceCallEnd("Get Learners in " + groupShortName, learners.Value.Count);
 
                 // Only the first pupil in the list is used for the test marks.
-                if (learners2.Value.Count > 0)
+                if (learners.Value.Count > 0)
                 {
-                    LearnerChosen = learners2.Value[0];
+                    LearnerChosen = learners.Value[0];
                 }
             }
 
