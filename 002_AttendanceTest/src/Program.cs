@@ -248,26 +248,26 @@ namespace AttendanceTest
             // In SIMS this would be your Agreed Sessions 
 
             AnnounceCallStart("Get the Statutory Attendance Session Marks", @"https://pmapis.azure-api.net/sp-api-write-back-pre-prod/V2/Attendance/AttendanceRecords?$filter=AttendableEventStart gt " + start + " and AttendableEventStart lt " + end);
-            Call v3AttedanceRecords = new Call(@"https://pmapis.azure-api.net/sp-api-write-back-pre-prod/V2/Attendance/AttendanceRecords?$filter=AttendableEventStart gt " + start + " and AttendableEventStart lt " + end);
-            response = v3AttedanceRecords.Execute(callInfo.bearerToken.Token, httpClient, callInfo.arq.OCP_APIM_KeyV2);
+            Call v2AttendanceRecords = new Call(@"https://pmapis.azure-api.net/sp-api-write-back-pre-prod/V2/Attendance/AttendanceRecords?$filter=AttendableEventStart gt " + start + " and AttendableEventStart lt " + end);
+            response = v2AttendanceRecords.Execute(callInfo.bearerToken.Token, httpClient, callInfo.arq.OCP_APIM_KeyV2);
 
             if (ErrorCheck.test(response))
             {
-                ODataResponse<AttendanceRecordV2> attendances2 = JsonConvert.DeserializeObject<ODataResponse<AttendanceRecordV2>>(response);
+                ODataResponse<AttendanceRecordV2> v2Marks = JsonConvert.DeserializeObject<ODataResponse<AttendanceRecordV2>>(response);
 
-                AnnounceCallEnd("Get the Statutory Attendance Session Marks", attendances2.Value.Count);
+                AnnounceCallEnd("Get the Statutory Attendance Session Marks", v2Marks.Value.Count);
                 Dump.File(response, System.IO.Path.Combine(CallInfo.Folder, "AttendanceRecordsV2.json"), "Save attendance records");
             }
 
             // Here use the same date range: Start*, End*
             // https://sepr00apm01.azure-api.net/sspr01/Attendance/v3/AttendanceRecords?$filter=AttendableEventStart gt 2020-06-01T12:00:00Z and AttendableEventStart lt 2020-06-03T12:00:00Z
             AnnounceCallStart("Get the Statutory Attendance Session Marks", @"https://sepr00apm01.azure-api.net/sspr01/Attendance/v3/AttendanceRecords?$filter=AttendableEventStart gt " + start + " and AttendableEventStart lt " + end);
-            Call v3AttedanceRecords2 = new Call(@"https://sepr00apm01.azure-api.net/sspr01/Attendance/v3/AttendanceRecords?$filter=AttendableEventStart gt " + start + " and AttendableEventStart lt " + end);
-            response = v3AttedanceRecords2.Execute(callInfo.bearerToken.Token, httpClient, callInfo.arq.OCP_APIM_Key);
+            Call v3AttendanceRecords = new Call(@"https://sepr00apm01.azure-api.net/sspr01/Attendance/v3/AttendanceRecords?$filter=AttendableEventStart gt " + start + " and AttendableEventStart lt " + end);
+            response = v3AttendanceRecords.Execute(callInfo.bearerToken.Token, httpClient, callInfo.arq.OCP_APIM_Key);
             if (ErrorCheck.test(response))
             {
-                ODataResponse<AttendanceRecord> attendances3 = JsonConvert.DeserializeObject<ODataResponse<AttendanceRecord>>(response);
-                AnnounceCallEnd("Get the Statutory Attendance Session Marks", attendances3.Value.Count);
+                ODataResponse<AttendanceRecord> v3Marks = JsonConvert.DeserializeObject<ODataResponse<AttendanceRecord>>(response);
+                AnnounceCallEnd("Get the Statutory Attendance Session Marks", v3Marks.Value.Count);
                 Dump.File(response, System.IO.Path.Combine(CallInfo.Folder, "AttendanceRecordsV3.json"), "Save attendance records");
             }
             if (sess == null || Present == null || Invalid == null)
@@ -278,7 +278,7 @@ namespace AttendanceTest
 
             // A new random ExternalID is created each run, but SingleSaveFormat never sends it.
             // RecordedBy is the text "null", not a JSON null.
-            AttendanceRecordV2 ar = (new AttendanceRecordV2(Guid.NewGuid(), "false", "true", "null", DateTime.Now.ToString(), "Test App", DateTime.Parse(start), oneOfLearners.ExternalID, sess, Invalid.ExternalID));
+            AttendanceRecordV2 ar = new AttendanceRecordV2(Guid.NewGuid(), "false", "true", "null", DateTime.Now.ToString(), "Test App", DateTime.Parse(start), oneOfLearners.ExternalID, sess, Invalid.ExternalID);
             SingleMark.Add(ar);
 
             // Counts before and after each post show whether the mark moved between codes; the
@@ -347,7 +347,7 @@ namespace AttendanceTest
             foreach (var mark in Marks)
             {
                 Call SaveTest = new Call(@"https://pmapis.azure-api.net/sp-api-write-back-pre-prod/V2/Attendance/AttendanceRecords");
-                string ret = SaveTest.Post(callInfo.bearerToken.Token, httpClient,
+                SaveTest.Post(callInfo.bearerToken.Token, httpClient,
                     callInfo.arq.OCP_APIM_KeyV2,
                     mark.SingleSaveFormat()
                 );
