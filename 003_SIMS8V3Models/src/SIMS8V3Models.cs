@@ -126,9 +126,8 @@ namespace SIMS8V3Models
          this.Event = _Event;
          this.AttendanceCode = _AttCode;
          this.Qualifier = new TAttendanceQualifier();
-         // default(int?) is null. TAttendanceQualifier.ToString treats null the same as 0 and
-         // leaves MinutesLate out.
-         this.Qualifier.MinutesLate = default(int?);
+         // TAttendanceQualifier.ToString treats null the same as 0 and leaves MinutesLate out.
+         this.Qualifier.MinutesLate = null;
          this.Qualifier.Comments = "Testing";
 
       }
