@@ -253,8 +253,8 @@ namespace AttendanceTest
                 response = tc.Post(callInfo.bearerToken.Token, httpClient, callInfo.arq.OCP_APIM_Key, attToInsert.SingleSaveFormat());
                 // The POST response is parsed as a record. Its ExternalID is then used to read the
                 // mark back.
-                AttendanceRecord attMark = JsonConvert.DeserializeObject<AttendanceRecord>(response);
-                if (ErrorCheck.test(response) && attMark != null)
+                AttendanceRecord attMark = ErrorCheck.test(response) ? JsonConvert.DeserializeObject<AttendanceRecord>(response) : null;
+                if (attMark != null)
                 {
 
                     string idToGet = "https://sepr00apm01.azure-api.net/sspr01/Attendance/v3/AttendanceRecords(" + attMark.ExternalID.ToString() + ")";
@@ -263,8 +263,8 @@ namespace AttendanceTest
                     response = tg.Execute(callInfo.bearerToken.Token, httpClient, callInfo.arq.OCP_APIM_Key);
                     // Compares the code the service stored with the one sent. A mismatch is only
                     // logged; it is not treated as a failure.
-                    AttendanceRecord newMark = JsonConvert.DeserializeObject<AttendanceRecord>(response);
-                    if (ErrorCheck.test(response) && newMark != null)
+                    AttendanceRecord newMark = ErrorCheck.test(response) ? JsonConvert.DeserializeObject<AttendanceRecord>(response) : null;
+                    if (newMark != null)
                     {
                         string receivedCode = newMark.AttendanceCode.ExternalID.ToString();
                         Log.WriteShort("Requested: " + expectedCode + " Got: " + receivedCode);
